@@ -229,22 +229,22 @@ namespace MuResChanger
 				if(res.ToString() == "0")
 				{
 					resolution = "640x480";
-					res1.Select();
+					res1.Checked = true;
 				}
 				else if(res.ToString() == "1")
 				{
 					resolution = "800x600";
-					res2.Select();
+					res2.Checked = true;
 				}
 				else if(res.ToString() == "2")
 				{
 					resolution = "1024x768";
-					res3.Select();
+					res3.Checked = true;
 				}
 				else if(res.ToString() == "3")
 				{
 					resolution = "1200x1024";
-					res4.Select();
+					res4.Checked = true;
 				}
 				// Any value but 0 counts as windowed.
 				if(win.ToString() == "0")
