@@ -199,6 +199,7 @@ namespace MuResChanger
 			// Int values are stored as DWORDs.
 			rk.SetValue("Resolution", resolution);
 			rk.SetValue("WindowMode", window);
+			rk.Close();
 			// Reread so the panel shows what was just saved.
 			UpdatePanel();
 
@@ -246,8 +247,8 @@ namespace MuResChanger
 					resolution = "1200x1024";
 					res4.Checked = true;
 				}
-				// Any value but 0 counts as windowed.
-				if(win.ToString() == "0")
+				// Any value but 0, or none, counts as windowed.
+				if(Convert.ToString(win) == "0")
 				{
 					windowmode = "Fullscreen";
 					fullscreen.Checked = true;
@@ -260,6 +261,7 @@ namespace MuResChanger
 
 				settings.Text = "Resolution: " + resolution + "\n\rWindow Mode: " + windowmode;
 			}
+			rk.Close();
 		}
 	}
 }

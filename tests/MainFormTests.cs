@@ -39,6 +39,16 @@ namespace MuResChanger.Tests
 				Assert.False(Find<RadioButton>(form, "res1").Checked);
 				Assert.True(Find<CheckBox>(form, "fullscreen").Checked);
 			}
+			using(RegistryKey rk = Registry.CurrentUser.OpenSubKey(ConfigKey, true))
+			{
+				rk.DeleteValue("WindowMode");
+			}
+			using(MainForm form = new MainForm())
+			{
+				form.Show();
+				Assert.Equal("Resolution: 1024x768\n\rWindow Mode: Windowed", Find<Label>(form, "settings").Text);
+				Assert.False(Find<CheckBox>(form, "fullscreen").Checked);
+			}
 		}
 
 		[Fact]
