@@ -222,7 +222,6 @@ namespace MuResChanger
 			if(rk.GetValue("Resolution") != null)
 			{
 				object res = rk.GetValue("Resolution");
-				rk.GetValue("ResolutionA");
 				object win = rk.GetValue("WindowMode");
 				string resolution = "640x480";
 				string windowmode = "Fullscreen";
